@@ -1,0 +1,90 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Persists and restores an object's public instance fields as preferences keyed "name.field", e.g.
+/// "opts.Volume".
+/// </summary>
+public static class PlayerPrefsExtend
+{
+	public static void Save(string name, object o)
+	{
+		Type type = o.GetType();
+		FieldInfo[] fields = type.GetFields();
+		for (int i = 0; i < fields.Length; i++)
+		{
+			string text = name + "." + fields[i].Name;
+			string name2;
+			// Only listed type names are stored; fields of any other type are skipped both ways.
+			// Type.Name for float is "Single", so float fields fall through here.
+			switch (name2 = fields[i].FieldType.Name)
+			{
+			case "String":
+				PlayerPrefs.SetString(text, fields[i].GetValue(o).ToString());
+				break;
+			case "Boolean":
+				PlayerPrefs.SetInt(text, (!(bool)fields[i].GetValue(o)) ? 0 : 1);
+				break;
+			case "Int32":
+			case "Int64":
+			case "Int":
+			case "uInt":
+				// Unboxing to int only works for Int32; an Int64 field reaches this cast as a
+				// boxed long and throws.
+				PlayerPrefs.SetInt(text, (int)fields[i].GetValue(o));
+				break;
+			case "Float":
+				PlayerPrefs.SetFloat(text, (float)fields[i].GetValue(o));
+				break;
+			case "Color":
+				PlayerPrefs.SetString(text, Utils.ColorToString((Color)fields[i].GetValue(o)));
+				break;
+			case "Int32[]":
+				PlayerPrefs.SetString(text, Utils.IntArrayToString((int[])fields[i].GetValue(o)));
+				break;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Fields never saved come back as the preference defaults (empty string, 0, false), not as the
+	/// field initialisers.
+	/// </summary>
+	public static T GetValue<T>(string name) where T : new()
+	{
+		T t = new T();
+		Type type = t.GetType();
+		FieldInfo[] fields = type.GetFields();
+		for (int i = 0; i < fields.Length; i++)
+		{
+			string text = name + "." + fields[i].Name;
+			switch (fields[i].FieldType.Name)
+			{
+			case "String":
+				fields[i].SetValue(t, PlayerPrefs.GetString(text));
+				break;
+			case "Boolean":
+				// Booleans are stored as 0 or 1, so any other stored integer reads back as false.
+				fields[i].SetValue(t, PlayerPrefs.GetInt(text) == 1);
+				break;
+			case "Int32":
+			case "Int64":
+			case "Int":
+			case "uInt":
+				fields[i].SetValue(t, PlayerPrefs.GetInt(text));
+				break;
+			case "Float":
+				fields[i].SetValue(t, PlayerPrefs.GetFloat(text));
+				break;
+			case "Color":
+				fields[i].SetValue(t, Utils.StringToColor(PlayerPrefs.GetString(text)));
+				break;
+			case "Int32[]":
+				fields[i].SetValue(t, Utils.StringToIntArray(PlayerPrefs.GetString(text)));
+				break;
+			}
+		}
+		return t;
+	}
+}
