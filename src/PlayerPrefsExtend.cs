@@ -17,7 +17,6 @@ public static class PlayerPrefsExtend
 			string text = name + "." + fields[i].Name;
 			string name2;
 			// Only listed type names are stored; fields of any other type are skipped both ways.
-			// Type.Name for float is "Single", so float fields fall through here.
 			switch (name2 = fields[i].FieldType.Name)
 			{
 			case "String":
@@ -30,11 +29,10 @@ public static class PlayerPrefsExtend
 			case "Int64":
 			case "Int":
 			case "uInt":
-				// Unboxing to int only works for Int32; an Int64 field reaches this cast as a
-				// boxed long and throws.
-				PlayerPrefs.SetInt(text, (int)fields[i].GetValue(o));
+				// A long is stored as an int, so one beyond the int range throws.
+				PlayerPrefs.SetInt(text, Convert.ToInt32(fields[i].GetValue(o)));
 				break;
-			case "Float":
+			case "Single":
 				PlayerPrefs.SetFloat(text, (float)fields[i].GetValue(o));
 				break;
 			case "Color":
@@ -74,7 +72,7 @@ public static class PlayerPrefsExtend
 			case "uInt":
 				fields[i].SetValue(t, PlayerPrefs.GetInt(text));
 				break;
-			case "Float":
+			case "Single":
 				fields[i].SetValue(t, PlayerPrefs.GetFloat(text));
 				break;
 			case "Color":

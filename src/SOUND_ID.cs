@@ -1,0 +1,4 @@
+public enum SOUND_ID
+{
+	SOUND_ID_HMENU_SCROLL_UP = SoundManager.SOUND_BUTTON
+}
