@@ -64,6 +64,7 @@ public class ScreenTests : SceneTest
 		PlayerLoop.Run(30);
 		Assert.Same(this.Screen<UIViewCarState>(), Manager.currentState);
 		Assert.Same(this.Screen<UICarShopState>(), Manager.currentState.PreState);
+		Assert.False(this.Screen<UIMainMenuState>().gameObject.activeSelf);
 	}
 
 	[Fact]
