@@ -3,12 +3,25 @@
 // any other word the button of that name. After each line it plays half a second and prints the
 // current screen with its active labels.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
 public static class MenuScene
 {
-	public const int TUTORIAL_STEPS = 3;
+	private const int TUTORIAL_STEPS = 3;
+
+	/// <summary>
+	/// Widgets that sit inside another of the screen's objects, which hides them with it.
+	/// </summary>
+	private static readonly Dictionary<string, string> Inside = new Dictionary<string, string>
+	{
+		{ "buttonEquipText", "buttonEquip" },
+		{ "carPrice", "priceContainer" },
+		{ "carPriceA", "priceContainer" },
+		{ "carPriceB", "priceContainer" },
+		{ "carPriceType", "priceContainer" }
+	};
 
 	public static void Main(string[] args)
 	{
@@ -95,6 +108,14 @@ public static class MenuScene
 				GameObject child = MenuScene.Child(state.gameObject, field.Name);
 				Component widget = child.AddComponent(isGameObject ? typeof(UISprite) : field.FieldType);
 				field.SetValue(state, isGameObject ? (object)child : widget);
+			}
+		}
+		foreach (KeyValuePair<string, string> inside in MenuScene.Inside)
+		{
+			Transform widget = state.transform.Find(inside.Key);
+			if (widget != null)
+			{
+				widget.parent = state.transform.Find(inside.Value);
 			}
 		}
 	}

@@ -98,7 +98,6 @@ public class UIStateManager : Singleton<UIStateManager>
 
 	private static void Call(Component target, string name, object[] objects)
 	{
-		objects = objects ?? new object[0];
 		MethodInfo method = target.GetType().GetMethod(name, Array.ConvertAll(objects, o => o == null ? typeof(object) : o.GetType()));
 		if (method != null)
 		{

@@ -50,7 +50,7 @@ public abstract class SceneTest : IDisposable
 
 	protected string Label(string name)
 	{
-		return Manager.currentState.transform.Find(name).GetComponent<UILabel>().text;
+		return Array.Find(Manager.currentState.GetComponentsInChildren<UILabel>(true), label => label.name == name).text;
 	}
 
 	protected static void Press(string button)
