@@ -14,32 +14,31 @@ public static class PlayerPrefsExtend
 		FieldInfo[] fields = type.GetFields();
 		for (int i = 0; i < fields.Length; i++)
 		{
-			string text = name + "." + fields[i].Name;
-			string name2;
+			string key = name + "." + fields[i].Name;
 			// Only listed type names are stored; fields of any other type are skipped both ways.
-			switch (name2 = fields[i].FieldType.Name)
+			switch (fields[i].FieldType.Name)
 			{
 			case "String":
-				PlayerPrefs.SetString(text, fields[i].GetValue(o).ToString());
+				PlayerPrefs.SetString(key, fields[i].GetValue(o).ToString());
 				break;
 			case "Boolean":
-				PlayerPrefs.SetInt(text, (!(bool)fields[i].GetValue(o)) ? 0 : 1);
+				PlayerPrefs.SetInt(key, (bool)fields[i].GetValue(o) ? 1 : 0);
 				break;
 			case "Int32":
 			case "Int64":
 			case "Int":
 			case "uInt":
 				// A long is stored as an int, so one beyond the int range throws.
-				PlayerPrefs.SetInt(text, Convert.ToInt32(fields[i].GetValue(o)));
+				PlayerPrefs.SetInt(key, Convert.ToInt32(fields[i].GetValue(o)));
 				break;
 			case "Single":
-				PlayerPrefs.SetFloat(text, (float)fields[i].GetValue(o));
+				PlayerPrefs.SetFloat(key, (float)fields[i].GetValue(o));
 				break;
 			case "Color":
-				PlayerPrefs.SetString(text, Utils.ColorToString((Color)fields[i].GetValue(o)));
+				PlayerPrefs.SetString(key, Utils.ColorToString((Color)fields[i].GetValue(o)));
 				break;
 			case "Int32[]":
-				PlayerPrefs.SetString(text, Utils.IntArrayToString((int[])fields[i].GetValue(o)));
+				PlayerPrefs.SetString(key, Utils.IntArrayToString((int[])fields[i].GetValue(o)));
 				break;
 			}
 		}
@@ -56,30 +55,30 @@ public static class PlayerPrefsExtend
 		FieldInfo[] fields = type.GetFields();
 		for (int i = 0; i < fields.Length; i++)
 		{
-			string text = name + "." + fields[i].Name;
+			string key = name + "." + fields[i].Name;
 			switch (fields[i].FieldType.Name)
 			{
 			case "String":
-				fields[i].SetValue(t, PlayerPrefs.GetString(text));
+				fields[i].SetValue(t, PlayerPrefs.GetString(key));
 				break;
 			case "Boolean":
 				// Booleans are stored as 0 or 1, so any other stored integer reads back as false.
-				fields[i].SetValue(t, PlayerPrefs.GetInt(text) == 1);
+				fields[i].SetValue(t, PlayerPrefs.GetInt(key) == 1);
 				break;
 			case "Int32":
 			case "Int64":
 			case "Int":
 			case "uInt":
-				fields[i].SetValue(t, PlayerPrefs.GetInt(text));
+				fields[i].SetValue(t, PlayerPrefs.GetInt(key));
 				break;
 			case "Single":
-				fields[i].SetValue(t, PlayerPrefs.GetFloat(text));
+				fields[i].SetValue(t, PlayerPrefs.GetFloat(key));
 				break;
 			case "Color":
-				fields[i].SetValue(t, Utils.StringToColor(PlayerPrefs.GetString(text)));
+				fields[i].SetValue(t, Utils.StringToColor(PlayerPrefs.GetString(key)));
 				break;
 			case "Int32[]":
-				fields[i].SetValue(t, Utils.StringToIntArray(PlayerPrefs.GetString(text)));
+				fields[i].SetValue(t, Utils.StringToIntArray(PlayerPrefs.GetString(key)));
 				break;
 			}
 		}
