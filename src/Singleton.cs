@@ -16,9 +16,9 @@ public abstract class Singleton<T> : MonoBehaviour where T : Singleton<T>
 			// returned.
 			if (object.ReferenceEquals(Singleton<T>._instance, null))
 			{
-				return (T)((object)null);
+				return null;
 			}
-			return (T)((object)Singleton<T>._instance);
+			return (T)Singleton<T>._instance;
 		}
 	}
 

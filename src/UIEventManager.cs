@@ -1,5 +1,3 @@
-using System;
-
 public class UIEventManager : Singleton<UIEventManager>
 {
 	/// <summary>
@@ -7,21 +5,21 @@ public class UIEventManager : Singleton<UIEventManager>
 	/// </summary>
 	public delegate void XEventListener(string name, int id);
 
-	private event UIEventManager.XEventListener xEventListeners;
+	private event XEventListener xEventListeners;
 
 	protected override void Awake()
 	{
 		base.Awake();
 	}
 
-	public void RegisterListener(UIEventManager.XEventListener action)
+	public void RegisterListener(XEventListener action)
 	{
-		this.xEventListeners = (UIEventManager.XEventListener)Delegate.Combine(this.xEventListeners, action);
+		this.xEventListeners += action;
 	}
 
-	public void UnRegisterListener(UIEventManager.XEventListener action)
+	public void UnRegisterListener(XEventListener action)
 	{
-		this.xEventListeners = (UIEventManager.XEventListener)Delegate.Remove(this.xEventListeners, action);
+		this.xEventListeners -= action;
 	}
 
 	public void HandleEvent(string eventName, int id)
